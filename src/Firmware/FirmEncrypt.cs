@@ -3,7 +3,7 @@ using System.IO;
 using System.Windows.Forms;
 using System.Reflection;
 
-namespace Firmware
+namespace FirmwareTool.Firmware
 {
     public class FirmEncrypt
     {

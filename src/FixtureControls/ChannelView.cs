@@ -1,6 +1,5 @@
 using System;
 using System.Windows.Forms;
-using FirmwareTool.Properties;
 
 namespace FirmwareTool.FixtureControls {
   public partial class ChannelView : UserControl {

@@ -1,0 +1,5 @@
+namespace FirmwareTool.FixtureControls {
+  public enum MacroType {
+    SINE, FADETOFROM, FADETOFROMALL, STATICMAX, STATICMIN, FADEUP, FADEDOWN
+  }
+}

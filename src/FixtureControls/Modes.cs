@@ -1,0 +1,5 @@
+namespace FirmwareTool.FixtureControls {
+  public enum Modes {
+    NORMAL
+  }
+}
