@@ -72,21 +72,22 @@ namespace FirmwareTool {
                         }
                     }
                 }
-                // Last channel of the block; p - d mirrors a position, so with 3 pixels of 4 bytes
-                // and offset 0, channel 5 maps to 6.
-                int p = (pixels * data.Length);
+                // Last channel of the block; p - (d - offset) mirrors a position, so with 3 pixels of
+                // 4 bytes and offset 0, channel 5 maps to 6. The mirrored pass fills the scenes
+                // after the forward pass.
+                int p = offset + (pixels * data.Length);
 
                 p--;
                 for (int x = 1; x < pixels; x++) {
                     for (int y = 0; y < data.Length; y++) {
                         int d = y + (x * data.Length) + offset;
-                        if (d < 512) {
+                        if (p - (d - offset) < 512) {
                             if (mode == 3) {
-                                if (data[data.Length - 1 - y] > scens[x].Data[p - d]) {
-                                    scens[x + added].Data[p - d] = data[data.Length - 1 - y];
+                                if (data[data.Length - 1 - y] > scens[x + added + pixels - 1].Data[p - (d - offset)]) {
+                                    scens[x + added + pixels - 1].Data[p - (d - offset)] = data[data.Length - 1 - y];
                                 }
                             } else {
-                                scens[x + added].Data[p - d] = data[data.Length - 1 - y];
+                                scens[x + added + pixels - 1].Data[p - (d - offset)] = data[data.Length - 1 - y];
                             }
                         }
                     }
@@ -94,7 +95,7 @@ namespace FirmwareTool {
 
             } else if (effect == 2) {
                 // Effect 2 places the reversed pattern at mirrored channels, one pixel per scene.
-                int p = (pixels * data.Length);
+                int p = offset + (pixels * data.Length);
                 p--;
                 if (mode == 1) {
                     added +=  scens.Count;
@@ -109,13 +110,13 @@ namespace FirmwareTool {
                 for (int x = 0; x < pixels; x++) {
                     for (int y = 0; y < data.Length; y++) {
                         int d = y + (x * data.Length) + offset;
-                        if (d < 512) {
+                        if (p - (d - offset) < 512) {
                             if (mode == 3) {
-                                if (data[data.Length - 1 - y] > scens[x].Data[p - d]) {
-                                    scens[x + added].Data[p - d] = data[data.Length - 1 - y];
+                                if (data[data.Length - 1 - y] > scens[x].Data[p - (d - offset)]) {
+                                    scens[x + added].Data[p - (d - offset)] = data[data.Length - 1 - y];
                                 }
                             } else {
-                                scens[x + added].Data[p - d] = data[data.Length - 1 - y];
+                                scens[x + added].Data[p - (d - offset)] = data[data.Length - 1 - y];
                             }
                         }
                     }
