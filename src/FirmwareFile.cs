@@ -60,7 +60,7 @@ namespace FirmwareTool
 
         public string[] GetProductList()
         {
-            if (prdcText != null) return prdcText;
+            if (prdcText != null && prdcText.Length > 0) return prdcText;
 
             string[] tmpError = { "Not defined" };
 
@@ -431,7 +431,7 @@ namespace FirmwareTool
 
             DateTime compdate = FirmHead.GetDate();
 
-            filename.Append(compdate.ToShortDateString().Replace('-', '_'));
+            filename.Append(compdate.ToShortDateString().Replace('-', '_').Replace('/', '_'));
             filename.Append("__");
             filename.Append(compdate.ToShortTimeString().Replace(':', '_'));
             filename.Append("__");
