@@ -198,12 +198,12 @@ namespace FirmwareTool {
         public void Enable() {
             if (!Enabled) {
                 DMXWorking = false;
+                // Set before Start, so the new sender finds the flag true at its loop condition
+                // even after a Disable cleared it.
+                sendDmx = true;
                 dmxThread = new System.Threading.Thread(DMXSender);
                 dmxThread.Priority = System.Threading.ThreadPriority.AboveNormal;
                 dmxThread.Start();
-                // Set after Start, so the sender only keeps running if the flag is already true
-                // when it reaches its loop condition.
-                sendDmx = true;
                 timer1.Enabled = true;
                 Enabled = true;
             }
