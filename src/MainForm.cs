@@ -72,10 +72,12 @@ namespace FirmwareTool {
         }
 
         private void buttonUpload_Click(object sender, EventArgs e) {
+            // While an upload runs, UploadFirmwareUSB says so itself and returns false.
+            bool busy = FirmwareUpload.Uploading;
             if (firmware.UploadFirmwareUSB()) {
                 statusLabel.Text = "Uploading firmware";
                 timerUpload.Start();
-            } else if (!FirmwareUpload.Uploading) {
+            } else if (!busy) {
                 statusLabel.Text = "Cannot open the USB device. Please reconnect it.";
             }
         }
