@@ -13,7 +13,7 @@ namespace FirmwareTool.Tests {
             return products;
         }
 
-        static FirmwareFile ImportedHex(bool x5) {
+        internal static FirmwareFile ImportedHex(bool x5) {
             FirmwareFile firmware = new FirmwareFile();
             firmware.ImportFromHexFile(TestSupport.FirmwareHexFile(TestSupport.FirmwareBin()));
             firmware.SetProductList(Products(x5));
