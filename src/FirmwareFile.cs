@@ -80,12 +80,13 @@ namespace FirmwareTool
             for (int i = 0; i < TestString.Length; i++)
             {
                 int pt = (int)ProductTypeList[i] - 1;
-                if (pt < NameString.Length)
+                if (pt >= 0 && pt < NameString.Length)
                 {
                     TestString[i] = NameString[pt];
                 }
                 else
                 {
+                    TestString[i] = ((ProductType)ProductTypeList[i]).ToString();
                     err = true;
                 }
 
@@ -294,7 +295,7 @@ namespace FirmwareTool
             ulong RDM_ID = (ulong)diff.TotalSeconds;
 
             FirmHead.RDM_ID_L = (int)(RDM_ID << 4);
-            FirmHead.RDM_ID_H = (int)(RDM_ID << 36);
+            FirmHead.RDM_ID_H = (int)(RDM_ID >> 28);
 
             FirmHead.RDM_ID_L |= (Environment.TickCount & 0x0000000F);
 
@@ -547,7 +548,7 @@ namespace FirmwareTool
 
             //product text of all products...
 
-            for (int i = 0; i < FirmHead.ProductTypeListLength; i++)
+            for (int i = 0; i < FirmHead.ProductTypeListLength && i < prdcText.Length; i++)
             {
                 char[] c = prdcText[i].ToCharArray();
                 for (int ii = 0; ii < c.Length; ii++)

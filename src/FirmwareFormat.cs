@@ -95,6 +95,7 @@ namespace FirmwareTool
         {
 
             byte returnbyte = 0x00;
+            HexChar = char.ToUpperInvariant(HexChar);
 
             if (HexChar == '0') returnbyte = 0x0;
             if (HexChar == '1') returnbyte = 0x1;
@@ -242,7 +243,7 @@ namespace FirmwareTool
         /// <param name="FileName">Firmwareuploader file as string</param>
         static public void LoadHexFileToBinData(byte[] data, out int length, string FileName)
         {
-            char[] lin = new char[45];
+            char[] lin = new char[523];
 
             int hexsize;
 
@@ -266,13 +267,13 @@ namespace FirmwareTool
             while (i < hexsize)
             {
                 u = 0;
-                while (i < hexsize && tmpdata[i] != 0x0D)
+                while (i < hexsize && tmpdata[i] != 0x0A)
                 {
                     lin[u] = (char)tmpdata[i];
                     u++;
                     i++;
                 }
-                i = i + 2;
+                i = i + 1;
 
                 if (DecodeHexLine(lin, data, ref length, ref ExSeg) == 255)
                 {
@@ -505,7 +506,7 @@ namespace FirmwareTool
                 }
             }
 
-            FirmDescription = new string(description, 0, EndOfString); ;
+            FirmDescription = new string(description, 0, EndOfString).TrimEnd('\0'); ;
 
             offset += 1022;
 
@@ -560,7 +561,7 @@ namespace FirmwareTool
 
             bool foundit = false;
 
-            for (i = 0; i < length; i++)
+            for (i = 0; i < length - 7; i++)
             {
                 if (data[i] == 0x53)
                 {

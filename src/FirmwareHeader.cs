@@ -72,6 +72,8 @@ namespace FirmwareTool {
         }
 
         public DateTime GetDate() {
+            // A firmware without a SOFTINF block leaves the date at zero.
+            if (Date_Year == 0) return DateTime.MinValue;
             return new DateTime(Date_Year, Date_Month, Date_Day, Date_Hour, Date_Min, Date_Sec);
         }
 

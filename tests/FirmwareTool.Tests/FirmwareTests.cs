@@ -1,6 +1,8 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Reflection;
+using System.Text;
 using System.Windows.Forms;
 using Xunit;
 
@@ -48,6 +50,24 @@ namespace FirmwareTool.Tests {
             Assert.Equal(firmware.FirmwareDescription, fromBin.FirmwareDescription);
             Assert.Equal(head.GetDate(), fromBin.FirmHead.GetDate());
             Assert.Equal(1200, fromBin.FirmHead.DataSize);
+
+            string lf = Path.GetTempFileName();
+            File.WriteAllText(lf, File.ReadAllText(TestSupport.FirmwareHexFile(TestSupport.FirmwareBin())).Replace("\r\n", "\n"));
+            Assert.Equal(TestSupport.FirmwareBin(), FirmwareFormat.LoadHexFileToBinData(lf));
+        }
+
+        [Fact]
+        public void BinWithoutSoftInfoSaysSoAndStillLoads() {
+            byte[] bin = Enumerable.Range(0, 100).Select(i => (byte)i).ToArray();
+            bin[99] = 0x53;
+            string path = Path.GetTempFileName();
+            File.WriteAllBytes(path, bin);
+            using (MainForm form = new MainForm()) {
+                FirmwareFile firmware = (FirmwareFile)typeof(MainForm).GetField("firmware", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+                Assert.Equal(new[] { "Cannot find firmware info in firmware binary" }, TestSupport.Dismissing(() => firmware.ImportFromBinFile(path)));
+                Assert.Equal("Products: Not defined", TestSupport.Find<TextBox>(form, "textBoxInfo").Lines[4]);
+                Assert.Equal(100, firmware.FirmHead.DataSize);
+            }
         }
 
         [Fact]
@@ -79,6 +99,57 @@ namespace FirmwareTool.Tests {
             Assert.Equal(saved.FirmwareDescription, opened.FirmwareDescription);
             Assert.Equal(saved.FirmHead.ToRawData(), opened.FirmHead.ToRawData());
             Assert.Equal(File.ReadAllBytes(path), opened.ToRawData());
+        }
+
+        /// <summary>
+        /// A .firm file of the first format, which holds no product names, with the given list.
+        /// </summary>
+        static FirmwareFile OpenedOldFirmFile(ushort listLength, ushort[] types) {
+            FirmwareFile made = ImportedHex(true);
+            byte[] raw = made.ToRawData();
+            made.FirmHead.ProductTypeListLength = listLength;
+            MemoryStream file = new MemoryStream();
+            BinaryWriter writer = new BinaryWriter(file);
+            writer.Write(Encoding.Unicode.GetBytes("SGMFIRMWAREFILE01"));
+            writer.Write(0);
+            writer.Write(made.FirmHead.ToRawData());
+            foreach (ushort type in types) {
+                writer.Write(type);
+            }
+            writer.Write(raw, raw.Length - 1200, 1200);
+            string path = Path.GetTempFileName();
+            File.WriteAllBytes(path, file.ToArray());
+            FirmwareFile opened = new FirmwareFile();
+            opened.LoadFromFile(path);
+            return opened;
+        }
+
+        [Theory]
+        [InlineData(0, "NONE")]
+        [InlineData(9, "9")]
+        public void OldFirmFileWithAnUnknownProductNamesItAndSaves(ushort type, string name) {
+            FirmwareFile opened = OpenedOldFirmFile(1, new[] { type });
+            string[] products = null;
+            byte[] saved = null;
+            Assert.Equal(new[] { "Update software recommended", "Update software recommended" },
+                TestSupport.Dismissing(() => { products = opened.GetProductList(); saved = opened.ToRawData(); }));
+            Assert.Equal(new[] { name }, products);
+            string path = Path.GetTempFileName();
+            File.WriteAllBytes(path, saved);
+            FirmwareFile reopened = new FirmwareFile();
+            reopened.LoadFromFile(path);
+            Assert.Equal(new[] { name }, reopened.GetProductList());
+            Assert.Equal(new[] { type }, reopened.ProductTypeList);
+        }
+
+        [Fact]
+        public void OldFirmFileForAllProductsSavesItsData() {
+            FirmwareFile opened = OpenedOldFirmFile(0xffff, Enumerable.Repeat((ushort)1, 0xffff).ToArray());
+            Assert.Equal(new[] { "!! All products !!" }, opened.GetProductList());
+            byte[] saved = opened.ToRawData();
+            byte[] data = saved.Skip(saved.Length - 1200).ToArray();
+            Firmware.FirmEncrypt.CodeArray(data, opened.FirmHead.DataCoding);
+            Assert.Equal(TestSupport.FirmwareBin(), data);
         }
 
         [Fact]

@@ -20,6 +20,24 @@ namespace FirmwareTool.Tests {
             }
         }
 
+        /// <summary>
+        /// Runs action, closing each message box that it shows; returns the boxes' captions.
+        /// </summary>
+        public static List<string> Dismissing(Action action) {
+            List<string> captions = new List<string>();
+            using (Timer timer = new Timer { Interval = 50 }) {
+                timer.Tick += delegate {
+                    foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList()) {
+                        captions.Add(box.Text);
+                        box.Close();
+                    }
+                };
+                timer.Start();
+                action();
+            }
+            return captions;
+        }
+
         public static T Find<T>(Control parent, string name) where T : Control {
             return (T)parent.Controls.Find(name, true).Single();
         }

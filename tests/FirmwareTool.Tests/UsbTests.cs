@@ -62,6 +62,9 @@ namespace FirmwareTool.Tests {
             Assert.True(FirmwareUpload.Uploading);
             TestSupport.Pump(() => !FirmwareUpload.Uploading, 10000);
             Assert.False(FirmwareUpload.Uploading);
+            // The 64-bit ID holds the seconds since 2011-01-01 01:01:01 above its low four bits.
+            long seconds = (long)(DateTime.Now - new DateTime(2011, 1, 1, 1, 1, 1)).TotalSeconds;
+            Assert.InRange(((long)firmware.FirmHead.RDM_ID_H << 32 | (uint)firmware.FirmHead.RDM_ID_L) >> 4, seconds - 60, seconds);
 
             List<string> lines = TestSupport.CaptureLines(capture);
             string command = "W 915347" + BitConverter.ToString(Encoding.ASCII.GetBytes("PLEASETALKWITHME")).Replace("-", "").ToLower();
