@@ -20,6 +20,8 @@ namespace FirmwareTool.FixtureControls {
       // numericUpDown
       // 
       this.numericUpDown.Location = new System.Drawing.Point(3, 3);
+      this.numericUpDown.Maximum = new decimal(new int[] { 512, 0, 0, 0 });
+      this.numericUpDown.Minimum = new decimal(new int[] { 1, 0, 0, 0 });
       this.numericUpDown.Name = "numericUpDown";
       this.numericUpDown.Size = new System.Drawing.Size(69, 20);
       this.numericUpDown.TabIndex = 0;

@@ -20,6 +20,7 @@ namespace FirmwareTool.FixtureControls {
       _channel.Pos = i;
       mode.Channels.Add(_channel);
       numericUpDown.Value = _channel.Pos;
+      numericUpDown.ValueChanged += new System.EventHandler(numericUpDown_ValueChanged);
       foreach(var mod in Enum.GetValues(typeof(Modes))) {
         comboBox1.Items.Add( ( Modes) mod);
       }
@@ -31,6 +32,10 @@ namespace FirmwareTool.FixtureControls {
 
     private void comboBox1_SelectedIndexChanged(object sender, EventArgs e) {
       _channel.Mode = (Modes)Enum.Parse(typeof(Modes), comboBox1.SelectedItem.ToString(), true);
+    }
+
+    private void numericUpDown_ValueChanged(object sender, EventArgs e) {
+      _channel.Pos = (int)numericUpDown.Value;
     }
 
     private void textBox1_TextChanged(object sender, EventArgs e) {

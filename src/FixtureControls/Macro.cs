@@ -71,7 +71,7 @@ namespace FirmwareTool.FixtureControls {
             }
             // The phase moves 0.1 per call, so the wave shifts one position every 10 calls. z
             // wraps at count.
-            small += 0.1;
+            small = Math.Round(small + 0.1, 1);
             if(small >= 1) {
               small = 0;
               z += 1;
@@ -92,7 +92,7 @@ namespace FirmwareTool.FixtureControls {
                 gchan.SetValue((int)((Math.Sin(x / b) + 1) * 127));
               }
             }
-            small += 0.1;
+            small = Math.Round(small + 0.1, 1);
             if(small >= 1) {
               small = 0;
               z += 1;
@@ -155,17 +155,17 @@ namespace FirmwareTool.FixtureControls {
               directionUp = !directionUp;
             }
           }
-          foreach (var channel in _channels) {
+          foreach (var channel in _channels ?? _channelGroups.SelectMany(g => g)) {
             channel.SetValue(val);
           }
           break;
         case MacroType.STATICMAX:
-          foreach(var channel in _channels) {
+          foreach(var channel in _channels ?? _channelGroups.SelectMany(g => g)) {
             channel.SetValue(255);
           }
           break;
         case MacroType.STATICMIN:
-          foreach(var channel in _channels) {
+          foreach(var channel in _channels ?? _channelGroups.SelectMany(g => g)) {
             channel.SetValue(0);
           }
           break;

@@ -52,11 +52,13 @@ namespace FirmwareTool.Tests {
         public void ChannelViewAddsANamedNormalChannelToItsMode() {
             Mode mode = new Mode();
             ChannelView first = new ChannelView(mode, 1);
-            new ChannelView(mode, 2);
+            new ChannelView(mode, 101);
             first.Controls["textBox1"].Text = "Dimmer";
             Assert.Equal(2, mode.Channels.Count);
             Assert.Equal(new object[] { 1, "Dimmer", Modes.NORMAL }, new object[] { mode.Channels[0].Pos, mode.Channels[0].Name, mode.Channels[0].Mode });
-            Assert.Equal(2, mode.Channels[1].Pos);
+            Assert.Equal(101, mode.Channels[1].Pos);
+            ((NumericUpDown)first.Controls["numericUpDown"]).Value = 3;
+            Assert.Equal(3, mode.Channels[0].Pos);
         }
 
         [Fact]
@@ -73,7 +75,7 @@ namespace FirmwareTool.Tests {
             Assert.Equal(new byte[] { 127, 254, 127, 0 }, Run(macro, 1, 4));
             List<byte[]> steps = Enumerable.Range(0, 40).Select(i => Run(macro, 1, 4)).ToList();
             Assert.All(steps.SelectMany(s => s), b => Assert.InRange(b, 0, 254));
-            Assert.Equal(new byte[] { 254, 127, 0, 127 }, steps[10]);
+            Assert.Equal(new byte[] { 254, 127, 0, 127 }, steps[9]);
         }
 
         [Fact]
@@ -81,6 +83,8 @@ namespace FirmwareTool.Tests {
             List<ChannelControl> controls = Controls(3);
             Macro macro = new Macro(new List<List<ChannelControl>> { controls.Take(2).ToList(), controls.Skip(2).ToList() }, MacroType.FADETOFROM);
             Assert.Equal(new byte[] { 10, 10, 0 }, Run(macro, 11, 3));
+            macro = new Macro(new List<List<ChannelControl>> { controls.Take(2).ToList(), controls.Skip(2).ToList() }, MacroType.STATICMAX);
+            Assert.Equal(new byte[] { 255, 255, 255 }, Run(macro, 1, 3));
         }
     }
 }
