@@ -28,8 +28,8 @@ namespace FirmwareTool {
                     }
                 }
 
-                // Effect 0 writes every pixel into every scene, giving a static fill.
-                foreach (AdvControl.Scene scen in scens) {
+                // Effect 0 writes every pixel into every scene from added on, giving a static fill.
+                foreach (AdvControl.Scene scen in scens.GetRange(added, scens.Count - added)) {
                     for (int x = 0; x < pixels; x++) {
                         for (int y = 0; y < data.Length; y++) {
                             int d = y + (x * data.Length) + offset;

@@ -61,6 +61,10 @@ namespace FirmwareTool.Tests {
             Effects.GenerateScenes(scenes, 0, 0, 4, new byte[0], 0);
             Assert.Equal(4, scenes.Count);
             Assert.All(scenes, s => Assert.Equal(s == scenes[0] || s == scenes[1] ? 3 : 0, s.Data.Sum(b => b)));
+
+            Effects.GenerateScenes(scenes, 1, 0, 1, new byte[] { 5 }, 0);
+            Assert.Equal(5, scenes.Count);
+            Assert.Equal(new[] { 3, 3, 0, 0, 5 }, scenes.Select(s => s.Data.Sum(b => b)));
         }
 
         [Fact]
