@@ -32,7 +32,7 @@ namespace FirmwareTool
     private bool enableEvent = true;
 
     /// <summary>
-    /// i becomes ID, the channel number passed along with every change event.
+    /// i becomes ID, the fader's number passed along with every change event.
     /// </summary>
     public CustomFader(int i)
     {
@@ -48,7 +48,7 @@ namespace FirmwareTool
             // a focus container for its child buttons.
             SetStyle(ControlStyles.ContainerControl, false);
             pBFader.Paint += new PaintEventHandler(pBFader_Paint);
-            this.MouseCaptureChanged += new EventHandler(CustomFader_MouseCaptureChanged);
+            pBFader.MouseCaptureChanged += new EventHandler(CustomFader_MouseCaptureChanged);
             btMAX.KeyDown += new KeyEventHandler(btMAX_KeyDown);
             btMAX.KeyPress += new KeyPressEventHandler(btMAX_KeyPress);
             btMAX.PreviewKeyDown += new PreviewKeyDownEventHandler(btMAX_PreviewKeyDown);

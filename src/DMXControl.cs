@@ -43,7 +43,7 @@ namespace FirmwareTool {
             // Each fader's Tag and Pos hold its column 0..9, so its channel is Pos plus the
             // offset; offset 1 gives channels 1..10.
             for (int x = 0; x < trackbars.Length; x++) {
-                CustomFader cf = new CustomFader();
+                CustomFader cf = new CustomFader(x);
                 cf.SomethingHappened += new CustomFader.MyEventHandler(cf_SomethingHappened);
                 cf.Tag = x;
                 cf.Left = 20 + x * cf.Width;
@@ -142,13 +142,11 @@ namespace FirmwareTool {
              
          }
         /// <summary>
-        /// Rewrites all ten visible channels from the faders, not just the one that moved; index is
+        /// Writes the level of the fader that moved (id is its column) to its channel; index is
         /// Pos + offset - 1, always 0..511 while the offset is 1..503.
         /// </summary>
         void cf_SomethingHappened(int value, int id) {
-            foreach (CustomFader fader in trackbars) {
-                DmxData[fader.Pos+  (int)numericUpDown1.Value - 1] = (byte)fader.Value;
-            }
+            DmxData[trackbars[id].Pos + (int)numericUpDown1.Value - 1] = (byte)value;
         }
         /// <summary>
         /// Runs on its own thread until sendDmx goes false, sending one frame about every 20 ms and
@@ -214,6 +212,7 @@ namespace FirmwareTool {
                 timer1.Enabled = false;
                 
                 sendDmx = false;
+                dmxThread.Join();
                 SGMUSBDriver.CloseUsb();
             }
             _status.Text = "Idle";
@@ -284,8 +283,7 @@ namespace FirmwareTool {
         private void waiter_Tick(object sender, EventArgs e) {
             ((System.Windows.Forms.Timer)sender).Stop();
             for (int x = 0; x < trackbars.Length; x++) {
-                // Setting Value may raise the fader's event, which writes back the same values
-                // into DmxData.
+                // Setting Value raises no fader event, so nothing is written back into DmxData.
                 trackbars[x].Value = DmxData[(int)trackbars[x].Tag + (int)numericUpDown1.Value - 1];
                 
                 trackbars[x].labelChannel.Text = "Ch " + (trackbars[x].Pos + (int)numericUpDown1.Value);

@@ -36,7 +36,30 @@ namespace FirmwareTool.Tests {
                 int sent = TestSupport.CaptureLines(capture).Count;
                 TestSupport.Pump(() => false, 200);
                 Assert.Equal(sent, TestSupport.CaptureLines(capture).Count);
+                for (int i = 0; i < 3; i++) {
+                    tabs.SelectedIndex = 1;
+                    TestSupport.Pump(() => TestSupport.CaptureLines(capture).Count > sent + 30);
+                    Assert.True(TestSupport.CaptureLines(capture).Count > sent + 30);
+                    tabs.SelectedIndex = 0;
+                    sent = TestSupport.CaptureLines(capture).Count;
+                }
                 form.Close();
+            }
+        }
+
+        [Fact]
+        public void AFaderWritesOnlyItsOwnChannelWhenTheOffsetHasJustChanged() {
+            using (Form host = new Form()) {
+                DMXControl dmx = new DMXControl(new ToolStripLabel("Idle"));
+                host.Controls.Add(dmx);
+                host.Show();
+                dmx.trackbars[1].btMAX.PerformClick();
+                DMXControl.DmxData[11] = 50;
+                // The faders show channels 11..20 only once the refresh timer has run.
+                TestSupport.Find<NumericUpDown>(dmx, "numericUpDown1").Value = 11;
+                dmx.trackbars[0].btMAX.PerformClick();
+                Assert.Equal(new byte[] { 255, 50 }, DMXControl.DmxData.Skip(10).Take(2));
+                Assert.Equal(255, DMXControl.DmxData[1]);
             }
         }
 
