@@ -85,6 +85,8 @@ namespace FirmwareTool.Tests {
             Assert.Equal(new byte[] { 10, 10, 0 }, Run(macro, 11, 3));
             macro = new Macro(new List<List<ChannelControl>> { controls.Take(2).ToList(), controls.Skip(2).ToList() }, MacroType.STATICMAX);
             Assert.Equal(new byte[] { 255, 255, 255 }, Run(macro, 1, 3));
+            macro = new Macro(new List<List<ChannelControl>> { controls.Take(2).ToList(), controls.Skip(2).ToList() }, MacroType.FADETOFROMALL);
+            Assert.Equal(new byte[] { 5, 5, 5 }, Run(macro, 5, 3));
         }
     }
 }
