@@ -34,7 +34,7 @@ namespace FirmwareTool.Tests {
             FirmwareHeader head = firmware.FirmHead;
             Assert.Equal(new byte[] { 2, 5, 1 }, new[] { head.VersionH, head.VersionL, head.IsBeta });
             Assert.Equal(new DateTime(2013, 11, 20, 18, 48, 25), head.GetDate());
-            Assert.Equal("Test firmware", firmware.FirmwareDescription.TrimEnd('\0'));
+            Assert.Equal("Test firmware", firmware.FirmwareDescription);
             Assert.Equal(1200, head.DataSize);
             byte[] raw = firmware.ToRawData();
             byte[] coded = raw.Skip(raw.Length - 1200).ToArray();
