@@ -144,17 +144,16 @@ namespace FirmwareTool
 
         void btMAX_KeyDown(object sender, KeyEventArgs e)
         {
-            // This combination of Keys flags equals Up with Control, and it steps up about 10
-            // levels. The next blocks cover Down with Control, and Control with Shift for full and
-            // zero.
-            if (e.KeyData == (Keys.MButton | Keys.RButton | Keys.Space | Keys.Control))
+            // Control with Up steps up about 10 levels. The next blocks cover Control with Down,
+            // and Control with Shift for full and zero.
+            if (e.KeyData == (Keys.Up | Keys.Control))
             {
                 pct += 0.039;
                 if (pct > 1) pct = 1; fadeerUpdate(); e.Handled = true;
                 return;
             }
 
-            if (e.KeyData == (Keys.Back | Keys.Control | Keys.Space))
+            if (e.KeyData == (Keys.Down | Keys.Control))
             {
                 pct -= 0.039;
                 if (pct < 0) pct = 0;
@@ -162,14 +161,14 @@ namespace FirmwareTool
                 return;
             }
 
-            if (e.KeyData == (Keys.MButton | Keys.RButton | Keys.Space | Keys.Control| Keys.Shift))
+            if (e.KeyData == (Keys.Up | Keys.Control | Keys.Shift))
             {
                 pct = 1;
                 fadeerUpdate(); e.Handled = true;
                 return;
             }
 
-            if (e.KeyData == (Keys.Back | Keys.Control | Keys.Space |  Keys.Shift))
+            if (e.KeyData == (Keys.Down | Keys.Control | Keys.Shift))
             {
                 pct = 0;
                 fadeerUpdate();                e.Handled = true;
