@@ -13,37 +13,9 @@ namespace FirmwareTool
         private const string FIRMFILEID_01 = "SGMFIRMWAREFILE01";
         private const string FIRMFILEID_02 = "SGMFIRMWAREFILE02";
 
-        private EventHandler h = null;
-
         public bool DoLog;
 
-        public event EventHandler FirmwareLoaded
-        {
-            add
-            {
-                EventHandler handler2;
-                EventHandler h = this.h;
-                do
-                {
-                    handler2 = h;
-                    EventHandler handler3 = (EventHandler)Delegate.Combine(handler2, value);
-                    h = System.Threading.Interlocked.CompareExchange<EventHandler>(ref this.h, handler3, handler2);
-                }
-                while (h != handler2);
-            }
-            remove
-            {
-                EventHandler handler2;
-                EventHandler h = this.h;
-                do
-                {
-                    handler2 = h;
-                    EventHandler handler3 = (EventHandler)Delegate.Remove(handler2, value);
-                    h = System.Threading.Interlocked.CompareExchange<EventHandler>(ref this.h, handler3, handler2);
-                }
-                while (h != handler2);
-            }
-        }
+        public event EventHandler FirmwareLoaded;
 
         public string FirmwareDescription = "";
         public FirmwareHeader FirmHead = new FirmwareHeader();
@@ -72,21 +44,21 @@ namespace FirmwareTool
 
             if (FirmHead.ProductTypeListLength == 0xffff) return tmpError;
 
-            string[] TestString = new string[FirmHead.ProductTypeListLength];
-            string[] NameString = FirmwareFormat.GetProductTypeList();
+            string[] productNames = new string[FirmHead.ProductTypeListLength];
+            string[] knownNames = FirmwareFormat.GetProductTypeList();
 
             bool err = false;
 
-            for (int i = 0; i < TestString.Length; i++)
+            for (int i = 0; i < productNames.Length; i++)
             {
-                int pt = (int)ProductTypeList[i] - 1;
-                if (pt >= 0 && pt < NameString.Length)
+                int pt = ProductTypeList[i] - 1;
+                if (pt >= 0 && pt < knownNames.Length)
                 {
-                    TestString[i] = NameString[pt];
+                    productNames[i] = knownNames[pt];
                 }
                 else
                 {
-                    TestString[i] = ((ProductType)ProductTypeList[i]).ToString();
+                    productNames[i] = ((ProductType)ProductTypeList[i]).ToString();
                     err = true;
                 }
 
@@ -102,7 +74,7 @@ namespace FirmwareTool
                     );
             }
 
-            return TestString;
+            return productNames;
         }
 
         public void SetProductList(System.Windows.Forms.CheckedListBox clb)
@@ -184,7 +156,7 @@ namespace FirmwareTool
         {
             FirmwareFormat.LoadHeaderFromFirmCode(data, this.FirmHead, out this.FirmwareDescription);
             LoadFirmwareData(data);
-            if (h != null) h(null, null);
+            if (FirmwareLoaded != null) FirmwareLoaded(null, null);
         }
 
         /// <summary>
@@ -391,7 +363,7 @@ namespace FirmwareTool
             {
                 this.LoadedSourceFile = "";
                 FromRawData(System.IO.File.ReadAllBytes(openFileDialog1.FileName));
-                if (h != null) h(null, null);
+                if (FirmwareLoaded != null) FirmwareLoaded(null, null);
             }
         }
 
@@ -400,7 +372,7 @@ namespace FirmwareTool
         {
             this.LoadedSourceFile = "";
             FromRawData(System.IO.File.ReadAllBytes(file));
-            if (h != null) h(null, null);
+            if (FirmwareLoaded != null) FirmwareLoaded(null, null);
         }
 
         /// <summary>
@@ -636,7 +608,6 @@ namespace FirmwareTool
                     int j = 0;
                     while (c != 0)
                     {
-                        c = (char)0;
                         c = (char)data[offset];
                         offset++;
                         c |= (char)(data[offset] << 8);
@@ -655,8 +626,7 @@ namespace FirmwareTool
                     string str = "";
                     for (int j = 0; j < prdcText[i].Length; j++)
                     {
-                        char c = (char)0;
-                        c = (char)data[offset];
+                        char c = (char)data[offset];
                         offset++;
                         c |= (char)(data[offset] << 8);
                         offset++;
@@ -672,7 +642,7 @@ namespace FirmwareTool
 
             for (int i = 0; i < ProductTypeList.Length; i++)
             {
-                ProductTypeList[i] = (ushort)data[offset];
+                ProductTypeList[i] = data[offset];
                 offset++;
                 ProductTypeList[i]
                     += (ushort)(data[offset] << 8);
