@@ -91,7 +91,7 @@ namespace FirmwareTool
         /// </summary>
         /// <param name="HexChar">Character to be decoded</param>
         /// <returns>Byte read from char</returns>
-        public static byte HexToChar(char HexChar)
+        public static byte HexCharToByte(char HexChar)
         {
 
             byte returnbyte = 0x00;
@@ -135,9 +135,8 @@ namespace FirmwareTool
         /// <returns></returns>
         static public byte HexToByte(char[] data, int offset)
         {
-            byte a = 0;
-            a = (byte)(HexToChar(data[0 + offset]) * 16);
-            a += HexToChar(data[1 + offset]);
+            byte a = (byte)(HexCharToByte(data[0 + offset]) * 16);
+            a += HexCharToByte(data[1 + offset]);
 
             return a;
         }
@@ -153,49 +152,44 @@ namespace FirmwareTool
         /// <returns>code 255 if end of file</returns>
         static public byte DecodeHexLine(char[] Line, byte[] data, ref int length, ref int ExSeg)
         {
-            byte HexHexNum = HexToByte(Line, 1);
-            int HexHexAdd = 0;
-            HexHexAdd = HexToByte(Line, 3) * 256;
-            HexHexAdd += HexToByte(Line, 5);
-            byte HexHexType = HexToByte(Line, 7);
+            byte ByteCount = HexToByte(Line, 1);
+            int Address = HexToByte(Line, 3) * 256;
+            Address += HexToByte(Line, 5);
+            byte RecordType = HexToByte(Line, 7);
 
 
-            if ((HexHexAdd + HexHexNum + ExSeg) > length)
+            if ((Address + ByteCount + ExSeg) > length)
             {
-                length = HexHexAdd + HexHexNum + ExSeg;
+                length = Address + ByteCount + ExSeg;
                 
             }
 
-            if (HexHexType == 0)
+            if (RecordType == 0)
             {
 
-                for (int i = 0; i < HexHexNum; i++)
+                for (int i = 0; i < ByteCount; i++)
                 {
-                    data[i + HexHexAdd + (ExSeg)] = HexToByte(Line, i * 2 + 9);
+                    data[i + Address + ExSeg] = HexToByte(Line, i * 2 + 9);
                 }
             }
 
-            if (HexHexType == 0x4)
+            if (RecordType == 0x4)
             {
-
-                ExSeg = 0;
 
                 ExSeg = HexToByte(Line, 9) * 256;
                 ExSeg += HexToByte(Line, 11);
                 ExSeg = ExSeg * 65536;
             }
 
-            if (HexHexType == 0x2)
+            if (RecordType == 0x2)
             {
-                ExSeg = 0;
-
                 ExSeg = HexToByte(Line, 9) * 256;
                 ExSeg += HexToByte(Line, 11);
                 ExSeg = ExSeg * 16;
 
             }
 
-            if (HexHexType == 0x1)
+            if (RecordType == 0x1)
             {
                 return 255;
             }
@@ -367,7 +361,7 @@ namespace FirmwareTool
 
             char[] cc = r.ToString().ToCharArray();
 
-            byte h, m, s, min, day;
+            byte h, m, s, month, day;
             ushort year;
 
             r = new StringBuilder();
@@ -396,23 +390,23 @@ namespace FirmwareTool
             r.Append(cc[0]);
             r.Append(cc[1]);
             r.Append(cc[2]);
-            min = (byte)99;
+            month = 99;
 
-            if (string.Compare(r.ToString(), "Jan", true) == 0) min = (byte)1;
-            if (string.Compare(r.ToString(), "Feb", true) == 0) min = (byte)2;
-            if (string.Compare(r.ToString(), "Mar", true) == 0) min = (byte)3;
-            if (string.Compare(r.ToString(), "Apr", true) == 0) min = (byte)4;
-            if (string.Compare(r.ToString(), "May", true) == 0) min = (byte)5;
-            if (string.Compare(r.ToString(), "Jun", true) == 0) min = (byte)6;
-            if (string.Compare(r.ToString(), "Jul", true) == 0) min = (byte)7;
-            if (string.Compare(r.ToString(), "Aug", true) == 0) min = (byte)8;
-            if (string.Compare(r.ToString(), "Sep", true) == 0) min = (byte)9;
-            if (string.Compare(r.ToString(), "Oct", true) == 0) min = (byte)10;
-            if (string.Compare(r.ToString(), "Okt", true) == 0) min = (byte)10;
-            if (string.Compare(r.ToString(), "Nov", true) == 0) min = (byte)11;
-            if (string.Compare(r.ToString(), "Dec", true) == 0) min = (byte)12;
+            if (string.Compare(r.ToString(), "Jan", true) == 0) month = 1;
+            if (string.Compare(r.ToString(), "Feb", true) == 0) month = 2;
+            if (string.Compare(r.ToString(), "Mar", true) == 0) month = 3;
+            if (string.Compare(r.ToString(), "Apr", true) == 0) month = 4;
+            if (string.Compare(r.ToString(), "May", true) == 0) month = 5;
+            if (string.Compare(r.ToString(), "Jun", true) == 0) month = 6;
+            if (string.Compare(r.ToString(), "Jul", true) == 0) month = 7;
+            if (string.Compare(r.ToString(), "Aug", true) == 0) month = 8;
+            if (string.Compare(r.ToString(), "Sep", true) == 0) month = 9;
+            if (string.Compare(r.ToString(), "Oct", true) == 0) month = 10;
+            if (string.Compare(r.ToString(), "Okt", true) == 0) month = 10;
+            if (string.Compare(r.ToString(), "Nov", true) == 0) month = 11;
+            if (string.Compare(r.ToString(), "Dec", true) == 0) month = 12;
 
-            if (min > 12)
+            if (month > 12)
             {
                 MessageBox.Show("Month higher than 12", "Month higher than 12", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
@@ -433,7 +427,7 @@ namespace FirmwareTool
             r.Append(cc[10]);
             year = (ushort)Convert.ToInt16(r.ToString());
 
-            return new DateTime(year, min, day, h, m, s);
+            return new DateTime(year, month, day, h, m, s);
         }
 
         /// <summary>
@@ -506,7 +500,7 @@ namespace FirmwareTool
                 }
             }
 
-            FirmDescription = new string(description, 0, EndOfString).TrimEnd('\0'); ;
+            FirmDescription = new string(description, 0, EndOfString).TrimEnd('\0');
 
             offset += 1022;
 
