@@ -156,12 +156,12 @@ namespace FirmwareTool {
             
             bool Worked = false;
             while (sendDmx) {
-                SGMUSBDriver.fterrors fterror = 0;
+                SGMUSBDriver.fterrors fterror = SGMUSBDriver.fterrors.OK;
                 if (!DMXWorking) {
                     fterror = SGMUSBDriver.OpenUSB();
                 }
                 
-                if (fterror == 0) {
+                if (fterror == SGMUSBDriver.fterrors.OK) {
                     SendDMXPackages++;
                     // Snapshot of DmxData so a frame is built from one copy while the UI keeps
                     // writing the shared array.
@@ -327,7 +327,7 @@ namespace FirmwareTool {
             }
             for (int x = 0; x < trackbars.Length; x++) {
                 CustomFader cf = trackbars[x];
-                cf.Value = (int)DmxData[cf.Pos + (int)numericUpDown1.Value - 1];
+                cf.Value = DmxData[cf.Pos + (int)numericUpDown1.Value - 1];
             }
         }
 
