@@ -22,7 +22,7 @@ namespace FirmwareTool.FixtureControls {
       numericUpDown.Value = _channel.Pos;
       numericUpDown.ValueChanged += new System.EventHandler(numericUpDown_ValueChanged);
       foreach(var mod in Enum.GetValues(typeof(Modes))) {
-        comboBox1.Items.Add( ( Modes) mod);
+        comboBox1.Items.Add(mod);
       }
       // The handler is attached before NORMAL is selected so that the initial selection is also
       // written to the channel's Mode.

@@ -26,8 +26,8 @@ namespace FirmwareTool.FixtureControls {
     int pos = 0;
     bool directionUp = true;
     ChannelControl _curChannel = null;
-    int z = 0;
-    double small = 0;
+    int shift = 0;
+    double phase = 0;
     /// <summary>
     /// Advances the effect by one step per call, so effect speed depends on how often this is
     /// called.
@@ -59,32 +59,30 @@ namespace FirmwareTool.FixtureControls {
             // count 4: b is about 0.637, and x = 1 gives an angle of pi/2, so sin is 1 and the
             // value is 254.
             var b = (double) count / (2 * Math.PI);
-            var multi = 255d / b;
             for(var i = 0; i < count; i++) {
-              var x = z + i + small;
-              // z and i are both below count, so one subtraction keeps x in [0, count).
+              var x = shift + i + phase;
+              // shift and i are both below count, so one subtraction keeps x in [0, count).
               if(x >= count) {
                 x -= count;
               }
               // (sin + 1) * 127 keeps the output within 0..254.
               _channels[i].SetValue((int)((Math.Sin(x / b) + 1) * 127));
             }
-            // The phase moves 0.1 per call, so the wave shifts one position every 10 calls. z
+            // The phase moves 0.1 per call, so the wave shifts one position every 10 calls. shift
             // wraps at count.
-            small = Math.Round(small + 0.1, 1);
-            if(small >= 1) {
-              small = 0;
-              z += 1;
+            phase = Math.Round(phase + 0.1, 1);
+            if(phase >= 1) {
+              phase = 0;
+              shift += 1;
             }
-            if(z == count) {
-              z = 0;
+            if(shift == count) {
+              shift = 0;
             }
           } else {
             var count = _channelGroups.Count;
             var b = (double) count / (2 * Math.PI);
-            var multi = 255d / b;
             for(var i = 0; i < count; i++) {
-              var x = z + i + small;
+              var x = shift + i + phase;
               if(x >= count) {
                 x -= count;
               }
@@ -92,13 +90,13 @@ namespace FirmwareTool.FixtureControls {
                 gchan.SetValue((int)((Math.Sin(x / b) + 1) * 127));
               }
             }
-            small = Math.Round(small + 0.1, 1);
-            if(small >= 1) {
-              small = 0;
-              z += 1;
+            phase = Math.Round(phase + 0.1, 1);
+            if(phase >= 1) {
+              phase = 0;
+              shift += 1;
             }
-            if(z == count) {
-              z = 0;
+            if(shift == count) {
+              shift = 0;
             }
           }
           break;
