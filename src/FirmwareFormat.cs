@@ -462,17 +462,6 @@ namespace FirmwareTool
 
             offset += 2;
 
-            uint testdata1 = 0;
-
-            testdata1 += data[3 + offset];
-            testdata1 = testdata1 << 8;
-            testdata1 += data[2 + offset];
-            testdata1 = testdata1 << 8;
-            testdata1 += data[1 + offset];
-            testdata1 = testdata1 << 8;
-            testdata1 += data[0 + offset];
-            
-
             firmInfo.SetDate(GetSoftTimeDate(data));
 
             char[] company = new char[8];
