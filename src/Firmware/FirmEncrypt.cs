@@ -34,7 +34,7 @@ namespace FirmwareTool.Firmware
             {
                 if (oAssemblyTypes[i].FullName.Equals("FirmEncrypt.FirmEncrypt")) iFirm = i;
             }
-            MethodInfo oMethod = oAssembly.GetTypes()[iFirm].GetMethod("CodeMem");
+            MethodInfo oMethod = oAssemblyTypes[iFirm].GetMethod("CodeMem");
             oMethod.Invoke(null, new object[] { bi, startcode });
         }
     }
